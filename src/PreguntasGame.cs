@@ -138,9 +138,9 @@ public class PreguntasGame : MonoBehaviour
 		string text = nameLevel;
 		if (text != null)
 		{
-			if (text == "seleccionPreguntas")
+			if (text == "seleccionAdivina")
 			{
-				Application.LoadLevel("seleccionPreguntas");
+				Application.LoadLevel("seleccionAdivina");
 			}
 		}
 	}
@@ -150,7 +150,7 @@ public class PreguntasGame : MonoBehaviour
         GUI.skin = miSkin;
         if (GUI.Button(new Rect(Screen.width - 302, 30, 256, 64), "Volver", botonVolverSkin))
         {
-            StartCoroutine(CargarLevel("seleccionPreguntas"));
+            StartCoroutine(CargarLevel("seleccionAdivina"));
         }
         // Ticking the toggle mutes (volume 0). Unticking restores a fixed 0.5, not the earlier
         // level.

@@ -116,8 +116,7 @@ public class RompecabezasGame : MonoBehaviour
             for (var columna = 0; columna < cols; columna++)
             {
                 // Drawing without replacement from the shrinking ordered list gives an unbiased
-                // shuffle, and it leaves aBarajaOrdenada empty. Random shuffles may produce a
-                // layout that cannot be solved.
+                // shuffle, and it leaves aBarajaOrdenada empty.
                 var azar = UnityEngine.Random.Range(0, restantes);
                 elemento = aBarajaOrdenada[azar];
                 if (!(elemento is Card))
@@ -132,6 +131,22 @@ public class RompecabezasGame : MonoBehaviour
                 aBarajaOrdenada.RemoveAt(azar);
                 restantes--;
             }
+        }
+
+        // A 5x5 deal can be solved only when its 24 tiles, read row by row, stand in an even number
+        // of inversions; an odd deal swaps two tiles of a row without the gap, which is no move.
+        var hueco = nombre + (rows - 1) + (cols - 1);
+        var inversiones = 0;
+        for (var a = 0; a < totalCards; a++)
+            for (var b = a + 1; b < totalCards; b++)
+                if (aBarajaRepartida[a / cols, a % cols].img != hueco && aBarajaRepartida[b / cols, b % cols].img != hueco &&
+                    string.CompareOrdinal(aBarajaRepartida[a / cols, a % cols].img, aBarajaRepartida[b / cols, b % cols].img) > 0)
+                    inversiones++;
+        if (inversiones % 2 == 1)
+        {
+            var filaSinHueco = (aBarajaRepartida[0, 0].img == hueco || aBarajaRepartida[0, 1].img == hueco) ? 1 : 0;
+            Intercambiar(filaSinHueco, 0, filaSinHueco, 1);
+            contarMovimientos = 0;
         }
     }
     public virtual void PintarTablero()
@@ -229,8 +244,7 @@ public class RompecabezasGame : MonoBehaviour
         }
     }
     /// <summary>
-    /// Every swap counts as a move. Only the clicked tile gets its placed flag recomputed; the
-    /// gap's flag is left unchanged.
+    /// Every swap counts as a move. Both tiles get their cell and placed flag recomputed.
     /// </summary>
     public virtual void Intercambiar(int i, int j, int iNueva, int jNueva)
     {
@@ -246,6 +260,9 @@ public class RompecabezasGame : MonoBehaviour
         else
             carta.setEstaColocada(false);
         aBarajaRepartida[iNueva, jNueva] = carta;
+        var otra = aBarajaRepartida[i, j];
+        otra.setPosiPosj(i, j);
+        otra.setEstaColocada(otra.img.EndsWith(i.ToString() + j.ToString()));
     }
     public virtual bool ComprobarOrden()
     {
@@ -259,8 +276,8 @@ public class RompecabezasGame : MonoBehaviour
             }
         }
 
-        // All tiles except one must be placed, which allows the gap tile to be on any cell.
-        return (colocadas == (totalCards - 1));
+        // Solved when every tile, the gap's too, is on its home cell.
+        return (colocadas == totalCards);
     }
     public virtual IEnumerator CargarLevel(string nameLevel)
     {

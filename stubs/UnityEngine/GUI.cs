@@ -14,8 +14,8 @@ namespace UnityEngine
 
         public override string ToString()
         {
-            var shown = text == "" ? "<" + style + ">" : text;
-            var state = kind == "toggle" ? (on ? "[x] " : "[ ] ") + shown + " (" + style + ")" : shown;
+            var shown = text == "" ? "<" + style + ">" : kind == "toggle" ? text + " <" + style + ">" : text;
+            var state = kind == "toggle" ? (on ? "[x] " : "[ ] ") + shown : shown;
             return (number >= 0 ? "[" + number + "] " : kind + ": ") + state + (enabled ? "" : " (disabled)");
         }
     }
