@@ -44,15 +44,15 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Reports the visible rectangle, clipped to the enclosing area; under a rotated GUI matrix
-        /// the texture is a line, reported by its two end points.
+        /// Reports the visible rectangle, clipped to the enclosing area; under a matrix that
+        /// RotateAroundPivot made, the texture is a line, reported by its two end points.
         /// </summary>
         public static void DrawTexture(Rect position, Texture image)
         {
             var area = areas.Count > 0 ? areas.Peek() : new Rect(0, 0, Screen.width, Screen.height);
             var x = position.x + area.x;
             var y = position.y + area.y;
-            if (!matrix.IsIdentity)
+            if (matrix.rotated)
             {
                 var a = matrix.MultiplyPoint(new Vector3(x, y + position.height / 2, 0));
                 var b = matrix.MultiplyPoint(new Vector3(x + position.width, y + position.height / 2, 0));
@@ -123,7 +123,7 @@ namespace UnityEngine
             var radians = angle / Mathf.Rad2Deg;
             var cos = (float)System.Math.Cos(radians);
             var sin = (float)System.Math.Sin(radians);
-            var turn = new Matrix4x4 { m00 = cos, m01 = -sin, m10 = sin, m11 = cos, m03 = pivot.x - cos * pivot.x + sin * pivot.y, m13 = pivot.y - sin * pivot.x - cos * pivot.y };
+            var turn = new Matrix4x4 { rotated = true, m00 = cos, m01 = -sin, m10 = sin, m11 = cos, m03 = pivot.x - cos * pivot.x + sin * pivot.y, m13 = pivot.y - sin * pivot.x - cos * pivot.y };
             GUI.matrix = turn * GUI.matrix;
         }
     }

@@ -62,18 +62,18 @@ namespace UnityEngine
 
     /// <summary>
     /// The GUI matrix. Only the plane part is kept (rotations about a GUI point), which is all that
-    /// GUIUtility.RotateAroundPivot makes.
+    /// GUIUtility.RotateAroundPivot makes; rotated tells that it made this one, at any angle.
     /// </summary>
     public struct Matrix4x4
     {
         internal float m00, m01, m03, m10, m11, m13;
+        internal bool rotated;
 
         public static Matrix4x4 identity => new Matrix4x4 { m00 = 1, m11 = 1 };
 
-        internal bool IsIdentity => m00 == 1 && m11 == 1 && m01 == 0 && m10 == 0 && m03 == 0 && m13 == 0;
-
         public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b) => new Matrix4x4
         {
+            rotated = a.rotated || b.rotated,
             m00 = a.m00 * b.m00 + a.m01 * b.m10, m01 = a.m00 * b.m01 + a.m01 * b.m11, m03 = a.m00 * b.m03 + a.m01 * b.m13 + a.m03,
             m10 = a.m10 * b.m00 + a.m11 * b.m10, m11 = a.m10 * b.m01 + a.m11 * b.m11, m13 = a.m10 * b.m03 + a.m11 * b.m13 + a.m13,
         };
