@@ -20,6 +20,13 @@ public abstract class Juego
         GestorPrincipal.cuadroActualPuzzle = 0;
     }
 
+    /// <summary>Opens a game scene as its choice screen leaves it, with the topic or painting chosen.</summary>
+    protected static void Abrir(string escena, string eleccion)
+    {
+        GestorPrincipal.nombreEscena = eleccion;
+        Player.Open(escena);
+    }
+
     protected static T Script<T>(string objeto) where T : Component => Player.Find(objeto).GetComponent<T>();
 
     protected static string Texto(string objeto) => Script<GUIText>(objeto).text;

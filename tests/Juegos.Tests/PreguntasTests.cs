@@ -49,8 +49,7 @@ public class PreguntasTests : Juego
     [Fact]
     public void WrongAnswerCountsOnceAndShowsTheRightOne()
     {
-        GestorPrincipal.nombreEscena = "Gastronomia";
-        Player.Open("gamePreguntas");
+        Abrir("gamePreguntas", "Gastronomia");
         var respuestas = Respuestas(GestorPrincipal.aPreguntasGastronomia, GestorPrincipal.aRespuestasGastronomia);
         Player.Click(respuestas[3]);
         Player.Wait(2);
@@ -65,8 +64,7 @@ public class PreguntasTests : Juego
     [Fact]
     public void RoundAsksFiveDifferentQuestionsThenEnds()
     {
-        GestorPrincipal.nombreEscena = "Capitales";
-        Player.Open("gamePreguntas");
+        Abrir("gamePreguntas", "Capitales");
         var preguntas = new HashSet<string>();
         for (var i = 0; i < 5; i++)
         {

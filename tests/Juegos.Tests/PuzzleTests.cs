@@ -10,12 +10,6 @@ public class PuzzleTests : Juego
 
     private static Vector3 Posicion(string pieza) => Player.Find(pieza).transform.position;
 
-    private static void Abrir(string cuadro)
-    {
-        GestorPrincipal.nombreEscena = cuadro;
-        Player.Open("gamePuzzleTexture");
-    }
-
     [Fact]
     public void DraggingEveryPieceToItsCellSolvesTheJigsaw()
     {
@@ -69,7 +63,7 @@ public class PuzzleTests : Juego
     [Fact]
     public void ADropSnapsOnlyToAFreeCellAndLiftingAPieceFreesIt()
     {
-        Abrir("Klimt");
+        Abrir("gamePuzzleTexture", "Klimt");
         float x = 0.52f * Screen.width, y = 0.08f * Screen.height;
         Player.Drag("Klimt00", x, y);
         Assert.Equal((X(0), Y(1)), (Posicion("Klimt00").x, Posicion("Klimt00").y));
@@ -88,7 +82,7 @@ public class PuzzleTests : Juego
     [Fact]
     public void OnlyEveryPieceInItsOwnCellSolvesIt()
     {
-        Abrir("Mucha");
+        Abrir("gamePuzzleTexture", "Mucha");
         for (var n = 0; n < 81; n++)
             PuzzleGameTexture.aBarajaResuelta[n / 9, n % 9] = "Mucha" + n / 9 + n % 9 + " (UnityEngine.Texture2D)";
         PuzzleGameTexture.aBarajaResuelta[0, 1] = "Mucha10 (UnityEngine.Texture2D)";
@@ -104,7 +98,7 @@ public class PuzzleTests : Juego
     [Fact]
     public void NoPieceIsPickedUpWhileTheClockIsStopped()
     {
-        Abrir("Degas");
+        Abrir("gamePuzzleTexture", "Degas");
         Script<RelojScriptPuzzle>("reloj").PauseClock();
         Player.Frame();
         var antes = Posicion("Degas00");

@@ -4,10 +4,9 @@ using Xunit;
 
 public class RompecabezasTests : Juego
 {
-    private static RompecabezasGame Abrir(string cuadro)
+    private static RompecabezasGame Jugar(string cuadro)
     {
-        GestorPrincipal.nombreEscena = cuadro;
-        Player.Open("gameRompecabezas");
+        Abrir("gameRompecabezas", cuadro);
         return Script<RompecabezasGame>("RompecabezasGame");
     }
 
@@ -52,7 +51,7 @@ public class RompecabezasTests : Juego
         for (var reparto = 0; reparto < 20; reparto++)
         {
             var fichas = new List<string>();
-            foreach (var carta in Abrir("Klimt").aBarajaRepartida)
+            foreach (var carta in Jugar("Klimt").aBarajaRepartida)
                 if (carta.img != "Klimt44")
                     fichas.Add(carta.img);
             var inversiones = 0;
@@ -68,7 +67,7 @@ public class RompecabezasTests : Juego
     [Fact]
     public void BoardIsSolvedExactlyWhenEveryTileIsHome()
     {
-        var juego = Abrir("Malevich");
+        var juego = Jugar("Malevich");
         // A deal with every tile, the gap's too, on its home cell.
         for (var n = 0; n < 25; n++)
         {
@@ -91,7 +90,7 @@ public class RompecabezasTests : Juego
     [Fact]
     public void ClockShrinksItsBarAndAtZeroLocksTheBoard()
     {
-        Abrir("Gauguin");
+        Jugar("Gauguin");
         Script<RelojScript>("reloj").startTime = 4;
         Player.Wait(1.5f);
         Assert.Equal("00:02", Texto("reloj"));

@@ -40,12 +40,6 @@ public class SopaTests : Juego
 
     private static void Pulsar(int fila, int columna) => Player.Click(Tablero()[fila, columna].number);
 
-    private static void Abrir(string tema)
-    {
-        GestorPrincipal.nombreEscena = tema;
-        Player.Open("gameSopa");
-    }
-
     [Fact]
     public void FindingAWordCrossesItOutAndKeepsItsLine()
     {
@@ -71,7 +65,7 @@ public class SopaTests : Juego
     [InlineData("Animales")]
     public void EveryWordOfTheTopicIsOnTheBoardAndFoundByItsEnds(string tema)
     {
-        Abrir(tema);
+        Abrir("gameSopa", tema);
         foreach (var palabra in new List<string>(Lista()))
         {
             var (f1, c1, f2, c2) = Buscar(palabra);
@@ -95,7 +89,7 @@ public class SopaTests : Juego
     [InlineData(-1, 1)]
     public void AWordIsFoundInEachDirection(int df, int dc)
     {
-        Abrir("Animales");
+        Abrir("gameSopa", "Animales");
         var tablero = (Boton[,])typeof(SopaGame).GetField("aTablero", BindingFlags.NonPublic | BindingFlags.Instance)
             .GetValue(Script<SopaGame>("SopaGame"));
         for (var k = 0; k < 6; k++)
@@ -109,7 +103,7 @@ public class SopaTests : Juego
     [Fact]
     public void AWrongPairFindsNothingAndReiniciarRestoresTheList()
     {
-        Abrir("Ciudades");
+        Abrir("gameSopa", "Ciudades");
         var palabras = Lista();
         Pulsar(0, 0);
         Pulsar(0, 1);
