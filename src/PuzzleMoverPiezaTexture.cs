@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityScript.Lang;
 
 /// <summary>
-/// Drag-and-drop piece for the texture board; it frees its grid cell on pick-up and claims the cell
-/// under it on release.
+/// Drag-and-drop piece for the texture board; it frees the grid cell that it holds on pick-up and
+/// claims the cell under it on release.
 /// </summary>
 [Serializable]
 public class PuzzleMoverPiezaTexture : MonoBehaviour
@@ -25,9 +25,10 @@ public class PuzzleMoverPiezaTexture : MonoBehaviour
             audioSource.Play();
             posX = CoincideCoordenadaX(((Component)this).transform.position.x);
             posY = CoincideCoordenadaY(((Component)this).transform.position.y);
-            // Lifting a piece off a grid cell marks that cell free again with the same string that
-            // OnMouseUp tests for, so another piece can drop there.
-            if (posX > (-1) && posY > (-1))
+            // Lifting a piece off the grid cell that it holds marks that cell free again with the
+            // same string that OnMouseUp tests for, so another piece can drop there.
+            if (posX > (-1) && posY > (-1) && PuzzleGameTexture.aBarajaResuelta[posY, posX] ==
+                ((UnityEngine.Object)((GUITexture)((Component)this).GetComponent(typeof(GUITexture))).texture).ToString())
                 PuzzleGameTexture.aBarajaResuelta[posY, posX] = "zz (UnityEngine.Texture2D)";
             // Positions are in normalised screen units, so the offset keeps the grab point under
             // the cursor and the piece does not jump to its corner.

@@ -100,6 +100,10 @@ public class PuzzleSeleccion : MonoBehaviour
         {
             GestorPrincipal.sonido = ((AudioClip)Resources.Load("Sounds/boton02"));
             audioSource.PlayOneShot(GestorPrincipal.sonido);
+            // A slide the same way still running parks its outgoing painting, which the new slide
+            // no longer moves.
+            if (activoLerp && haciaIzquierda)
+                aNombresPuzzles[actual - 1].transform.position = posIzquierda;
             haciaIzquierda = true;
             actual++;
             activoLerp = true;
@@ -112,6 +116,8 @@ public class PuzzleSeleccion : MonoBehaviour
         {
             GestorPrincipal.sonido = ((AudioClip)Resources.Load("Sounds/boton02"));
             audioSource.PlayOneShot(GestorPrincipal.sonido);
+            if (activoLerp && !haciaIzquierda)
+                aNombresPuzzles[actual + 1].transform.position = posDerecha;
             haciaIzquierda = false;
             actual--;
             activoLerp = true;

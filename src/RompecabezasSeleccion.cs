@@ -102,9 +102,6 @@ public class RompecabezasSeleccion : MonoBehaviour {
 		
 		//boton que nos lleva a la pantalla de instrucciones
 		if (GUI.Button(new Rect(822, 30, 64, 64), string.Empty, botonInformacionSkin)){
-			GestorPrincipal.sonido = Resources.Load("Sounds/boton02") as AudioClip;
-			audioSource.PlayOneShot(GestorPrincipal.sonido);
-			
 			StartCoroutine(CargarLevel("instrucciones"));
 		}
 		
@@ -118,6 +115,9 @@ public class RompecabezasSeleccion : MonoBehaviour {
 			GestorPrincipal.sonido = Resources.Load("Sounds/boton02") as AudioClip;
 			audioSource.PlayOneShot(GestorPrincipal.sonido);
 						
+			// A slide the same way still running parks its outgoing painting, which the new slide no
+			// longer moves.
+			if (activoLerp && haciaIzquierda) aNombresRompecabezas[actual-1].transform.position = posIzquierda;
 			haciaIzquierda = true;
 			
 			//indexador del cuadro que se va mostrar al lado del centro
@@ -125,7 +125,7 @@ public class RompecabezasSeleccion : MonoBehaviour {
 			
 			activoLerp = true;
 			// Restarting the timer during a running slide starts a fresh two-second interpolation
-			// from wherever the paintings currently sit.
+			// from wherever the two paintings of the new slide currently sit.
 			tiempoComienzoLerp = Time.time;
 		}
 		
@@ -143,6 +143,7 @@ public class RompecabezasSeleccion : MonoBehaviour {
 			GestorPrincipal.sonido = Resources.Load("Sounds/boton02") as AudioClip;
 			audioSource.PlayOneShot(GestorPrincipal.sonido);
 			
+			if (activoLerp && !haciaIzquierda) aNombresRompecabezas[actual+1].transform.position = posDerecha;
 			haciaIzquierda = false;
 			
 			//indexador del cuadro que se va mostrar al lado del centro

@@ -48,10 +48,6 @@ public class SopaSeleccion : MonoBehaviour {
 
 		//Boton para irnos a instrucciones
 		if(GUI.Button(new Rect(822, 30, 64, 64), "", botonInformacionSkin)){
-				// This click sound plays once here and again inside CargarLevel, so the
-				// instructions button plays it twice.
-				GestorPrincipal.sonido = (AudioClip)Resources.Load("Sounds/boton02");
-				audioSource.PlayOneShot(GestorPrincipal.sonido);
 			StartCoroutine(CargarLevel("instrucciones"));
 		}
 		

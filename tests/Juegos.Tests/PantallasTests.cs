@@ -72,6 +72,22 @@ public class PantallasTests : Juego
     }
 
     [Theory]
+    [InlineData("seleccionRompecabezas", "rompecabezasMalevich", "rompecabezasRousseau")]
+    [InlineData("seleccionPuzzle", "puzzleDegas", "puzzleKlimt")]
+    public void TwoQuickArrowPressesParkThePaintingTheyPass(string escena, string primero, string tercero)
+    {
+        Player.Open(escena);
+        for (var i = 0; i < 2; i++)
+        {
+            Player.pendingClick = Boton("botonDerechoSkin").number;
+            Player.Frame();
+        }
+        Player.Wait(3);
+        Assert.Equal(-1.5f, Player.Find(primero).transform.position.x, 3);
+        Assert.Equal(0.5f, Player.Find(tercero).transform.position.x, 3);
+    }
+
+    [Theory]
     [InlineData("seleccionRompecabezas", 0)]
     [InlineData("seleccionSopa", 2)]
     public void InfoButtonOpensTheInstructionsOfItsGame(string escena, int juego)

@@ -70,6 +70,9 @@ public class PuzzleTests : Juego
         Player.Drag("Klimt11", x, y);
         Assert.Equal(0.52f, Posicion("Klimt11").x, 3);
         Assert.Equal(0.08f, Posicion("Klimt11").y, 3);
+        // Lifting the piece that lies unsnapped over a taken cell leaves that cell taken.
+        Player.Drag("Klimt11", x, y);
+        Assert.Equal(0.52f, Posicion("Klimt11").x, 3);
         Player.Drag("Klimt00", 0.3f * Screen.width, 0.3f * Screen.height);
         Player.Drag("Klimt11", x, y);
         Assert.Equal((X(0), Y(1)), (Posicion("Klimt11").x, Posicion("Klimt11").y));

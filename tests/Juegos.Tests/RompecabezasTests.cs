@@ -68,18 +68,18 @@ public class RompecabezasTests : Juego
     public void BoardIsSolvedExactlyWhenEveryTileIsHome()
     {
         var juego = Jugar("Malevich");
-        // A deal with every tile, the gap's too, on its home cell.
+        // A deal one slide from solved: the gap and Malevich43 trade cells, and neither is dealt home.
         for (var n = 0; n < 25; n++)
         {
-            var carta = new Card("Malevich" + n / 5 + n % 5);
+            var carta = new Card(n == 23 ? "Malevich44" : n == 24 ? "Malevich43" : "Malevich" + n / 5 + n % 5);
             carta.setPosiPosj(n / 5, n % 5);
-            carta.setEstaColocada(true);
+            carta.setEstaColocada(n < 23);
             juego.aBarajaRepartida[n / 5, n % 5] = carta;
         }
         var reloj = Script<RelojScript>("reloj");
         Player.Frame();
 
-        Player.Click("Malevich43");
+        Player.Click("Malevich00");
         Assert.False(reloj.EstaParadoReloj());
         Player.Click("Malevich43");
         Assert.True(reloj.EstaParadoReloj());
