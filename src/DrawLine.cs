@@ -8,7 +8,7 @@ public class DrawLine
 {
 	private static Texture2D lineTex;
 
-	public static void bb(Vector2 pointA, Vector2 pointB, Color color, float width)
+	public static void Draw(Vector2 pointA, Vector2 pointB, Color color, float width)
 	{
 		Matrix4x4 matrix = GUI.matrix;
 		Color savedColor = GUI.color;

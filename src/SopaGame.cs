@@ -241,7 +241,7 @@ public class SopaGame : MonoBehaviour {
 		{ 
 		  // pointA is relative to the board area, so the area origin (80, 140) is added; pointB is
 		  // already in screen space.
-		  DrawLine.bb(pointA+new Vector3(80,140,0), pointB,color, width);//posición del punto A de inicio de la recta, posición del punto B será la posición del mouse, el color y la anchura definida
+		  DrawLine.Draw(pointA+new Vector3(80,140,0), pointB,color, width);//posición del punto A de inicio de la recta, posición del punto B será la posición del mouse, el color y la anchura definida
 		}
 		
 		//comprobar
@@ -257,7 +257,7 @@ public class SopaGame : MonoBehaviour {
 	    //recorremos las palabras para pintarlas las acertadas (si coincide la referencia) y en distinto color 
 		for(int i=0;i<aPalabrasSopa.length;i++)
 			if(aX1Y1X2Y2[i,0]+aX1Y1X2Y2[i,1]+aX1Y1X2Y2[i,2]+aX1Y1X2Y2[i,3]!=0)
-				DrawLine.bb(new Vector3(aX1Y1X2Y2[i,0]*36+21, (aX1Y1X2Y2[i,1]+1)*36+12, 10)+new Vector3(80,140,0),new Vector3(aX1Y1X2Y2[i,2]*36+21, (aX1Y1X2Y2[i,3]+1)*36+12, 10)+new Vector3(80,140,0),aColores[i],width);
+				DrawLine.Draw(new Vector3(aX1Y1X2Y2[i,0]*36+21, (aX1Y1X2Y2[i,1]+1)*36+12, 10)+new Vector3(80,140,0),new Vector3(aX1Y1X2Y2[i,2]*36+21, (aX1Y1X2Y2[i,3]+1)*36+12, 10)+new Vector3(80,140,0),aColores[i],width);
 	}
 	
 	///<summary>
