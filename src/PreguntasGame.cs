@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -288,7 +287,7 @@ public class PreguntasGame : MonoBehaviour
         num = (testToggle0 ? 0 : (testToggle1 ? 1 : (testToggle2 ? 2 : (testToggle3 ? 3 : (-1)))));		
         // Compares answer texts, not offsets. If a wrong answer has the same text as the right
         // one, it also counts as correct.
-        return ((num >= 0) && RuntimeServices.EqualityOperator(aRespuestasG[nAleatorioP * 4 + 0], aRespuestasG[nAleatorioP * 4 + aNumerosRAleatorias[num]]));
+        return ((num >= 0) && Equals(aRespuestasG[nAleatorioP * 4 + 0], aRespuestasG[nAleatorioP * 4 + aNumerosRAleatorias[num]]));
     }
 
     /// <summary>
@@ -300,7 +299,7 @@ public class PreguntasGame : MonoBehaviour
         int value;
         int num;
         value = Random.Range(nIni, nFin);
-        num = RuntimeServices.UnboxInt32(aNumerosPreguntas[value]);
+        num = (int)aNumerosPreguntas[value];
         aNumerosPreguntas.RemoveAt(value);
         return num;
     }
@@ -313,7 +312,7 @@ public class PreguntasGame : MonoBehaviour
         int value;
         int num;
         value = Random.Range(nIni, nFin);
-        num = RuntimeServices.UnboxInt32(aNumerosRespuestas[value]);
+        num = (int)aNumerosRespuestas[value];
         aNumerosRespuestas.RemoveAt(value);
         return num;
     }

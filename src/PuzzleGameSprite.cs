@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -45,7 +44,7 @@ public class PuzzleGameSprite : MonoBehaviour
             {
                 // The resource name is "franzmarc" plus the column and then the row, so column 2,
                 // row 3 gives "franzmarc23".
-                pieza = new Pieza(RuntimeServices.op_Addition(RuntimeServices.op_Addition("franzmarc", num2), num3), prefabPieza);
+                pieza = new Pieza("franzmarc" + num2 + num3, prefabPieza);
                 aBarajaOrdenada[num] = (object)pieza;
                 num++;
             }
@@ -62,12 +61,7 @@ public class PuzzleGameSprite : MonoBehaviour
             num3 = 0;
             for (; num3 < rows; num3++)
             {
-                object obj = aBarajaRepartida[num];
-                if (!(obj is Pieza))
-                {
-                    obj = RuntimeServices.Coerce(obj, typeof(Pieza));
-                }
-                pieza = (Pieza)obj;
+                pieza = (Pieza)aBarajaRepartida[num];
                 // Grid spacing is 1.9 world units. The row index sets x from -8 and the column
                 // index sets y from -2.8.
                 pieza.setPosiPosj(1.9f * num3 - 8, 1.9f * num2 - 2.8f);

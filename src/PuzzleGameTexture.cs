@@ -1,5 +1,4 @@
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -78,7 +77,7 @@ public class PuzzleGameTexture : MonoBehaviour
             {
                 // The texture name is the scene name plus row then column, so the cell for col 1,
                 // row 5 loads nombreEscena + "51".
-                pieza = new PiezaTexture(RuntimeServices.op_Addition(RuntimeServices.op_Addition(GestorPrincipal.nombreEscena, row), col), prefabPieza);
+                pieza = new PiezaTexture(GestorPrincipal.nombreEscena + row + col, prefabPieza);
                 aBarajaOrdenada[num] = pieza;
                 num++;
                 // Placeholders follow Texture.ToString() output, name plus "
@@ -94,12 +93,7 @@ public class PuzzleGameTexture : MonoBehaviour
         {
             for (int row = 0; row < rows; row++)
             {
-                object obj = aBarajaRepartida[num];
-                if (!(obj is PiezaTexture))
-                {
-                    obj = RuntimeServices.Coerce(obj, typeof(PiezaTexture));
-                }
-                pieza = (PiezaTexture)obj;
+                pieza = (PiezaTexture)aBarajaRepartida[num];
                 // GUITexture positions are in viewport units: x steps 0.05 from 0.035, y steps
                 // about 1/12 from 0.06.
                 pieza.setPosiPosj(col * 0.05f + 0.035f, row * 0.0833333f + 0.06f);
@@ -151,7 +145,7 @@ public class PuzzleGameTexture : MonoBehaviour
             audioSource.PlayOneShot(GestorPrincipal.sonido);
             // The sample object is looked up by the tag "puzzleMuestra" plus the scene name, so
             // that tag must exist in each puzzle scene.
-            muestraPuzzle = GameObject.FindGameObjectWithTag(RuntimeServices.op_Addition("puzzleMuestra", GestorPrincipal.nombreEscena));
+            muestraPuzzle = GameObject.FindGameObjectWithTag("puzzleMuestra" + GestorPrincipal.nombreEscena);
             ((GUITexture) muestraPuzzle.GetComponent(typeof(GUITexture))).enabled = !((GUITexture) muestraPuzzle.GetComponent(typeof(GUITexture))).enabled;
         }
         // The check stops once all pieces are counted or the clock is stopped, so the success

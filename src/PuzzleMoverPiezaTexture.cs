@@ -123,13 +123,13 @@ public class PuzzleMoverPiezaTexture : MonoBehaviour
             ((Component)this).transform.position = posicionZ;
             var coordenadaX = GestorPrincipal.aCoordenadasX9x9[posX];
             var posicionX = ((Component)this).transform.position;
-            posicionX.x = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(coordenadaX);
+            posicionX.x = (float)coordenadaX;
             ((Component)this).transform.position = posicionX;
             // The Y table is read one entry ahead of the row index, matching the off-by-one used
             // in CoincideCoordenadaY.
             var coordenadaY = GestorPrincipal.aCoordenadasY9x9[posY + 1];
             var posicionY = ((Component)this).transform.position;
-            posicionY.y = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(coordenadaY);
+            posicionY.y = (float)coordenadaY;
             ((Component)this).transform.position = posicionY;
             // The cell then holds this piece's texture name, which makes it no longer free.
             PuzzleGameTexture.aBarajaResuelta[posY, posX] =
@@ -156,10 +156,8 @@ public class PuzzleMoverPiezaTexture : MonoBehaviour
         coordenada = ((int)(cX * 10000000));
         for (indice = 0; indice < GestorPrincipal.aCoordenadasX9x9.length - 1; indice++)
         {
-            coordActual = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(
-                GestorPrincipal.aCoordenadasX9x9[indice]);
-            coordSiguiente = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(
-                GestorPrincipal.aCoordenadasX9x9[indice + 1]);
+            coordActual = (float)GestorPrincipal.aCoordenadasX9x9[indice];
+            coordSiguiente = (float)GestorPrincipal.aCoordenadasX9x9[indice + 1];
             limiteInferior = ((int)((coordActual - 0.025f) * 10000000));
             limiteSuperior = ((int)((coordSiguiente - 0.025f) * 10000000));
             if (coordenada >= limiteInferior && coordenada < limiteSuperior)
@@ -183,10 +181,8 @@ public class PuzzleMoverPiezaTexture : MonoBehaviour
         coordenada = ((int)(cY * 10000000));
         for (indice = 0; indice < GestorPrincipal.aCoordenadasY9x9.length - 1; indice++)
         {
-            coordActual = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(
-                GestorPrincipal.aCoordenadasY9x9[indice]);
-            coordSiguiente = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(
-                GestorPrincipal.aCoordenadasY9x9[indice + 1]);
+            coordActual = (float)GestorPrincipal.aCoordenadasY9x9[indice];
+            coordSiguiente = (float)GestorPrincipal.aCoordenadasY9x9[indice + 1];
             limiteInferior = ((int)((coordActual + 0.04f) * 10000000));
             limiteSuperior = ((int)((coordSiguiente + 0.04f) * 10000000));
             if (coordenada >= limiteInferior && coordenada < limiteSuperior)

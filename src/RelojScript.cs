@@ -50,9 +50,7 @@ public class RelojScript : MonoBehaviour
         // For example, 754.9 s left shows as "12:34".
         minutos = ((int)(timeRemaining / 60));
         segundos = ((int)(timeRemaining % 60));
-        texto =
-            (Boo.Lang.Runtime.RuntimeServices.op_Addition(
-                Boo.Lang.Runtime.RuntimeServices.op_Addition(minutos.ToString("D2"), ":"), segundos.ToString("D2")));
+        texto = minutos.ToString("D2") + ":" + segundos.ToString("D2");
         ((Component)this).GetComponent<GUIText>().text = texto;
     }
     public virtual void OnGUI()

@@ -47,9 +47,7 @@ public class RelojScriptPuzzle : MonoBehaviour
         string texto = null;
         minutos = ((int)(timeRemaining / 60));
         segundos = ((int)(timeRemaining % 60));
-        texto =
-            (Boo.Lang.Runtime.RuntimeServices.op_Addition(
-                Boo.Lang.Runtime.RuntimeServices.op_Addition(minutos.ToString("D2"), ":"), segundos.ToString("D2")));
+        texto = minutos.ToString("D2") + ":" + segundos.ToString("D2");
         ((Component)this).GetComponent<GUIText>().text = texto;
     }
     public virtual void OnGUI()

@@ -48,8 +48,7 @@ public class RompecabezasGame : MonoBehaviour
         }));
         nombre = GestorPrincipal.nombreEscena;
         texturaCuadro =
-            ((Texture2D)Resources.Load(
-                Boo.Lang.Runtime.RuntimeServices.op_Addition("muestra", GestorPrincipal.nombreEscena)));
+            ((Texture2D)Resources.Load("muestra" + GestorPrincipal.nombreEscena));
         muestraCuadro.texture = texturaCuadro;
         resuelto = false;
         GestorPrincipal.click = (GestorPrincipal.volumen == 0);
@@ -65,9 +64,7 @@ public class RompecabezasGame : MonoBehaviour
                 // The tile name is the painting name plus the row and column digits, for example
                 // "Klimt23". The suffix checks read the last two characters, so they assume
                 // single-digit rows and columns.
-                carta = new Card(
-                    Boo.Lang.Runtime.RuntimeServices.op_Addition(
-                        Boo.Lang.Runtime.RuntimeServices.op_Addition(nombre, fila.ToString()), columna.ToString()));
+                carta = new Card(nombre + fila.ToString() + columna.ToString());
                 aBarajaOrdenada[indice] = carta;
                 indice++;
             }
@@ -94,9 +91,7 @@ public class RompecabezasGame : MonoBehaviour
         }
 
         audioSource.volume = GestorPrincipal.volumen;
-        nMovimientos.text =
-            Boo.Lang.Runtime.RuntimeServices.op_Addition("Número de movimientos: ",
-                contarMovimientos.ToString());
+        nMovimientos.text = "Número de movimientos: " + contarMovimientos.ToString();
         GUILayout.BeginArea(new Rect(228f, 59f, Screen.width, Screen.height));
         // Once the clock stops, from a timeout or a solve, the board stays visible but cannot be
         // clicked.
@@ -109,7 +104,6 @@ public class RompecabezasGame : MonoBehaviour
     public virtual void RepartirBaraja()
     {
         Card carta = null;
-        object elemento = null;
         var restantes = totalCards;
         for (var fila = 0; fila < rows; fila++)
         {
@@ -118,14 +112,11 @@ public class RompecabezasGame : MonoBehaviour
                 // Drawing without replacement from the shrinking ordered list gives an unbiased
                 // shuffle, and it leaves aBarajaOrdenada empty.
                 var azar = UnityEngine.Random.Range(0, restantes);
-                elemento = aBarajaOrdenada[azar];
-                if (!(elemento is Card))
-                    elemento = Boo.Lang.Runtime.RuntimeServices.Coerce(elemento, typeof(Card));
-                carta = ((Card)elemento);
+                carta = (Card)aBarajaOrdenada[azar];
                 carta.setPosiPosj(fila, columna);
                 var sufijo = carta.img.Substring(carta.img.Length - 2, 2);
                 // A tile dealt onto its home cell starts out counted as placed.
-                if ((Boo.Lang.Runtime.RuntimeServices.op_Addition(fila.ToString(), columna.ToString()) == sufijo))
+                if (fila.ToString() + columna.ToString() == sufijo)
                     carta.setEstaColocada(true);
                 aBarajaRepartida[fila, columna] = carta;
                 aBarajaOrdenada.RemoveAt(azar);
@@ -190,48 +181,28 @@ public class RompecabezasGame : MonoBehaviour
         if ((i > 0))
         {
             vecina = aBarajaRepartida[i - 1, j];
-            if ((vecina.img ==
-                 Boo.Lang.Runtime.RuntimeServices.op_Addition(
-                     Boo.Lang.Runtime.RuntimeServices.op_Addition(
-                         nombre,
-                         (rows - 1).ToString()),
-                     (cols - 1).ToString())))
+            if (vecina.img == nombre + (rows - 1) + (cols - 1))
                 Intercambiar(i, j, i - 1, j);
         }
 
         if ((i < (rows - 1)))
         {
             vecina = aBarajaRepartida[(i + 1), j];
-            if ((vecina.img ==
-                 Boo.Lang.Runtime.RuntimeServices.op_Addition(
-                     Boo.Lang.Runtime.RuntimeServices.op_Addition(
-                         nombre,
-                         (rows - 1).ToString()),
-                     (cols - 1).ToString())))
+            if (vecina.img == nombre + (rows - 1) + (cols - 1))
                 Intercambiar(i, j, (i + 1), j);
         }
 
         if ((j > 0))
         {
             vecina = aBarajaRepartida[i, (j - 1)];
-            if ((vecina.img ==
-                 Boo.Lang.Runtime.RuntimeServices.op_Addition(
-                     Boo.Lang.Runtime.RuntimeServices.op_Addition(
-                         nombre,
-                         (rows - 1).ToString()),
-                     (cols - 1).ToString())))
+            if (vecina.img == nombre + (rows - 1) + (cols - 1))
                 Intercambiar(i, j, i, j - 1);
         }
 
         if ((j < (cols - 1)))
         {
             vecina = aBarajaRepartida[i, (j + 1)];
-            if ((vecina.img ==
-                 Boo.Lang.Runtime.RuntimeServices.op_Addition(
-                     Boo.Lang.Runtime.RuntimeServices.op_Addition(
-                         nombre,
-                         (rows - 1).ToString()),
-                     (cols - 1).ToString())))
+            if (vecina.img == nombre + (rows - 1) + (cols - 1))
                 Intercambiar(i, j, i, (j + 1));
         }
 
@@ -255,7 +226,7 @@ public class RompecabezasGame : MonoBehaviour
         carta.setPosiPosj(iNueva, jNueva);
         var imagen = carta.img;
         var sufijo = imagen.Substring(imagen.Length - 2, 2);
-        if ((Boo.Lang.Runtime.RuntimeServices.op_Addition(iNueva.ToString(), jNueva.ToString()) == sufijo))
+        if (iNueva.ToString() + jNueva.ToString() == sufijo)
             carta.setEstaColocada(true);
         else
             carta.setEstaColocada(false);

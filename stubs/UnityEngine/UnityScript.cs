@@ -1,5 +1,5 @@
-// Stand-in for UnityScript's runtime Array (UnityScript.Lang) and Boo's RuntimeServices
-// (Boo.Lang.Runtime), the script runtimes that Unity ships: only the members that the scripts call.
+// Stand-in for UnityScript's runtime Array (UnityScript.Lang), the script runtime that Unity ships:
+// only the members that the scripts call.
 using System;
 using System.Collections.Generic;
 
@@ -35,23 +35,5 @@ namespace UnityScript.Lang
                 builtin.SetValue(items[i], i);
             return builtin;
         }
-    }
-}
-
-namespace Boo.Lang.Runtime
-{
-    public static class RuntimeServices
-    {
-        public static string op_Addition(string lhs, object rhs) => lhs + rhs;
-
-        public static object Coerce(object value, Type toType) =>
-            value == null || toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType);
-
-        public static int UnboxInt32(object value) => Convert.ToInt32(value);
-
-        public static float UnboxSingle(object value) => Convert.ToSingle(value);
-
-        /// <summary>Value equality.</summary>
-        public static bool EqualityOperator(object lhs, object rhs) => Equals(lhs, rhs);
     }
 }
