@@ -166,7 +166,7 @@ public class PuzzleSeleccion : MonoBehaviour
         GestorPrincipal.cuadroActualPuzzle = actual;
         GestorPrincipal.nombreEscena = nombreEscena;
         if (GUI.Button(new Rect(Screen.width - 302f, 30f, 256f, 64f), "Volver", botonVolverSkin))
-            StartCoroutine_Auto(this.CargarLevel("seleccionJuego"));
+            StartCoroutine(CargarLevel("seleccionJuego"));
     }
     public virtual IEnumerator CargarLevel(string nameLevel)
     {

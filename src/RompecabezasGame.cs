@@ -76,7 +76,7 @@ public class RompecabezasGame : MonoBehaviour
     {
         GUI.skin = mySkin;
         if (GUI.Button(new Rect(Screen.width - 302f, 30f, 256f, 64f), "Volver", botonVolverSkin))
-            StartCoroutine_Auto(this.CargarLevel("seleccionRompecabezas"));
+            StartCoroutine(CargarLevel("seleccionRompecabezas"));
         if (!GestorPrincipal.click)
         {
             GestorPrincipal.click = GUI.Toggle(new Rect(900f, 30f, 64f, 64f), false, string.Empty,

@@ -89,8 +89,6 @@ namespace UnityEngine
         internal bool started;
 
         public void StartCoroutine(IEnumerator routine) => Player.StartCoroutine(this, routine);
-
-        public void StartCoroutine_Auto(IEnumerator routine) => Player.StartCoroutine(this, routine);
     }
 
     public class Texture : Object
