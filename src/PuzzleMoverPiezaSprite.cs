@@ -31,31 +31,27 @@ public class PuzzleMoverPiezaSprite : MonoBehaviour
         // the mouse down or the release.
         if (!(transform.position.x >= -8.5f))
         {
-            float x = -8.5f;
             Vector3 position = transform.position;
-            position.x = x;
+            position.x = -8.5f;
             transform.position = position;
         }
         if (!(transform.position.x <= 8.5f))
         {
-            float x2 = 8.5f;
-            Vector3 position2 = transform.position;
-            position2.x = x2;
-            transform.position = position2;
+            Vector3 position = transform.position;
+            position.x = 8.5f;
+            transform.position = position;
         }
         if (!(transform.position.y >= -3.5f))
         {
-            float y = -3.5f;
-            Vector3 position3 = transform.position;
-            position3.y = y;
-            transform.position = position3;
+            Vector3 position = transform.position;
+            position.y = -3.5f;
+            transform.position = position;
         }
         if (!(transform.position.y <= 3.8f))
         {
-            float y2 = 3.8f;
-            Vector3 position4 = transform.position;
-            position4.y = y2;
-            transform.position = position4;
+            Vector3 position = transform.position;
+            position.y = 3.8f;
+            transform.position = position;
         }
     }
 
