@@ -77,7 +77,7 @@ public class PreguntasGame : MonoBehaviour
         incrementar = true;
         // Pool of question indices 0..24, so the bank must hold at least 25 questions and 100
         // answers. Drawn indices are removed and never come back while this object lives.
-        aNumerosPreguntas = new Array((System.Object[]) new object[]
+        aNumerosPreguntas = new Array(new object[]
         {
              0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 
             10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 
@@ -85,7 +85,7 @@ public class PreguntasGame : MonoBehaviour
             24
         }
         );
-        aNumerosRespuestas = new Array((System.Object[]) new object[]
+        aNumerosRespuestas = new Array(new object[]
         {
              0, 1, 2, 3
         }
@@ -109,7 +109,7 @@ public class PreguntasGame : MonoBehaviour
         incrementar = true;
         // The answer pool must be refilled here, because the last shuffle left it empty. The
         // question pool is not refilled.
-        aNumerosRespuestas = new Array((System.Object[]) new object[]
+        aNumerosRespuestas = new Array(new object[]
         {
              0, 1, 2, 3
         }
@@ -134,13 +134,9 @@ public class PreguntasGame : MonoBehaviour
 		GestorPrincipal.sonido = (AudioClip) Resources.Load("Sounds/boton02");
         audioSource.PlayOneShot(GestorPrincipal.sonido);
 		yield return new WaitForSeconds(GestorPrincipal.tiempoYield);
-		string text = nameLevel;
-		if (text != null)
+		if (nameLevel == "seleccionAdivina")
 		{
-			if (text == "seleccionAdivina")
-			{
-				Application.LoadLevel("seleccionAdivina");
-			}
+			Application.LoadLevel("seleccionAdivina");
 		}
 	}
 
@@ -191,21 +187,7 @@ public class PreguntasGame : MonoBehaviour
                 testToggle0 = (testToggle1 = (testToggle2 = false));
             }
             // The answer locks as soon as any toggle is on; later frames take the else branch.
-            PreguntasGame preguntasGame = this;
-            bool flag = testToggle0;
-            if (!flag)
-            {
-                flag = testToggle1;
-            }
-            if (!flag)
-            {
-                flag = testToggle2;
-            }
-            if (!flag)
-            {
-                flag = testToggle3;
-            }
-            preguntasGame.clickRespuesta = flag;
+            clickRespuesta = testToggle0 || testToggle1 || testToggle2 || testToggle3;
         }
         else
         {
@@ -282,9 +264,8 @@ public class PreguntasGame : MonoBehaviour
 
     public virtual bool Comprobar()
     {
-        int num;
         // The index of the first ticked toggle, or -1 when none is ticked.
-        num = (testToggle0 ? 0 : (testToggle1 ? 1 : (testToggle2 ? 2 : (testToggle3 ? 3 : (-1)))));		
+        int num = (testToggle0 ? 0 : (testToggle1 ? 1 : (testToggle2 ? 2 : (testToggle3 ? 3 : (-1)))));		
         // Compares answer texts, not offsets. If a wrong answer has the same text as the right
         // one, it also counts as correct.
         return ((num >= 0) && Equals(aRespuestasG[nAleatorioP * 4 + 0], aRespuestasG[nAleatorioP * 4 + aNumerosRAleatorias[num]]));
@@ -296,12 +277,10 @@ public class PreguntasGame : MonoBehaviour
     /// </summary>
     public virtual int GenerarAleatorioPreguntas(int nIni, int nFin)
     {
-        int value;
-        int num;
-        value = Random.Range(nIni, nFin);
-        num = (int)aNumerosPreguntas[value];
-        aNumerosPreguntas.RemoveAt(value);
-        return num;
+        int indice = Random.Range(nIni, nFin);
+        int numero = (int)aNumerosPreguntas[indice];
+        aNumerosPreguntas.RemoveAt(indice);
+        return numero;
     }
 
     /// <summary>
@@ -309,19 +288,9 @@ public class PreguntasGame : MonoBehaviour
     /// </summary>
     public virtual int GenerarAleatorioRespuestas(int nIni, int nFin)
     {
-        int value;
-        int num;
-        value = Random.Range(nIni, nFin);
-        num = (int)aNumerosRespuestas[value];
-        aNumerosRespuestas.RemoveAt(value);
-        return num;
-    }
-
-    public virtual void Main()
-    {
-    }
-
-    public PreguntasGame()
-    {
+        int indice = Random.Range(nIni, nFin);
+        int numero = (int)aNumerosRespuestas[indice];
+        aNumerosRespuestas.RemoveAt(indice);
+        return numero;
     }
 }
