@@ -58,21 +58,13 @@ public class PreguntasSeleccion : MonoBehaviour
 		GestorPrincipal.sonido = (AudioClip) Resources.Load("Sounds/boton02");
         audioSource.PlayOneShot(GestorPrincipal.sonido);
 		yield return new WaitForSeconds(GestorPrincipal.tiempoYield);
-		string text = nameLevel;
-		if (text != null)
+		if (nameLevel == "seleccionJuego")
 		{
-			if (text == "seleccionJuego")
-			{
-				Application.LoadLevel("seleccionJuego");
-			}
-			else if (text == "gamePreguntas")
-			{
-				Application.LoadLevel("gamePreguntas");
-			}
+			Application.LoadLevel("seleccionJuego");
 		}
-	}
-	
-	public virtual void Main()
-	{
+		else if (nameLevel == "gamePreguntas")
+		{
+			Application.LoadLevel("gamePreguntas");
+		}
 	}
 }

@@ -35,9 +35,7 @@ public class PuzzleGameSprite : MonoBehaviour
         aBarajaRepartida = new Array(new object[cols * rows]);
         int num = 0;
         int num2;
-        num2 = default;
         int num3;
-        num3 = default;
         for (num2 = 0; num2 < cols; num2++)
         {
             for (num3 = 0; num3 < rows; num3++)
@@ -45,7 +43,7 @@ public class PuzzleGameSprite : MonoBehaviour
                 // The resource name is "franzmarc" plus the column and then the row, so column 2,
                 // row 3 gives "franzmarc23".
                 pieza = new Pieza("franzmarc" + num2 + num3, prefabPieza);
-                aBarajaOrdenada[num] = (object)pieza;
+                aBarajaOrdenada[num] = pieza;
                 num++;
             }
         }
@@ -55,11 +53,9 @@ public class PuzzleGameSprite : MonoBehaviour
        
         
         num = 0;
-        num2 = 0;
-        for (; num2 < cols; num2++)
+        for (num2 = 0; num2 < cols; num2++)
         {
-            num3 = 0;
-            for (; num3 < rows; num3++)
+            for (num3 = 0; num3 < rows; num3++)
             {
                 pieza = (Pieza)aBarajaRepartida[num];
                 // Grid spacing is 1.9 world units. The row index sets x from -8 and the column
@@ -85,9 +81,7 @@ public class PuzzleGameSprite : MonoBehaviour
     public virtual void RepartirBaraja()
     {
         int num;
-        num = default;
         int num2;
-        num2 = default;
         for (int i = 0; i < cols * rows; i++)
         {
             num2 = aBarajaOrdenada.length;
@@ -95,9 +89,5 @@ public class PuzzleGameSprite : MonoBehaviour
             aBarajaRepartida[i] = aBarajaOrdenada[num];
             aBarajaOrdenada.RemoveAt(num);
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

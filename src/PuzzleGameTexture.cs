@@ -109,13 +109,9 @@ public class PuzzleGameTexture : MonoBehaviour
 
         audioSource.PlayOneShot(GestorPrincipal.sonido);
         yield return new WaitForSeconds(GestorPrincipal.tiempoYield);
-        string text = nameLevel;
-		if (text != null)
+		if (nameLevel == "seleccionPuzzle")
 		{
-			if (text == "seleccionPuzzle")
-			{
-				Application.LoadLevel("seleccionPuzzle");
-			}
+			Application.LoadLevel("seleccionPuzzle");
 		}
 	}
 
@@ -161,9 +157,7 @@ public class PuzzleGameTexture : MonoBehaviour
     public virtual void RepartirBaraja()
     {
         int num;
-        num = default;
         int num2;
-        num2 = default;
         for (int i = 0; i < cols * rows; i++)
         {
             num2 = aBarajaOrdenada.length;
@@ -197,10 +191,6 @@ public class PuzzleGameTexture : MonoBehaviour
     }
 
     public virtual void PintarTablero()
-    {
-    }
-
-    public virtual void Main()
     {
     }
 }

@@ -3,10 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class PuzzleMoverPiezaSprite : MonoBehaviour
 {
-    public PuzzleMoverPiezaSprite()
-    {
-    }
-
     public virtual void Start()
     {
     }
@@ -69,10 +65,6 @@ public class PuzzleMoverPiezaSprite : MonoBehaviour
     }
 
     public virtual void OnCollisionEnter2D(Collision2D coll)
-    {
-    }
-
-    public virtual void Main()
     {
     }
 }
