@@ -11,11 +11,11 @@ public class Pieza
 
     public float posj;
 
-    public Pieza(string img, GameObject pP)
+    public Pieza(string img, GameObject prefabPieza)
     {
         // The prefab must have a SpriteRenderer. A missing resource leaves the sprite null without
         // an error.
-        pieza = (GameObject) Object.Instantiate(pP);
+        pieza = (GameObject) Object.Instantiate(prefabPieza);
         ((SpriteRenderer) pieza.GetComponent(typeof(SpriteRenderer))).sprite = (Sprite) Resources.Load(img, typeof(Sprite));
     }
 
@@ -27,7 +27,7 @@ public class Pieza
     public virtual void setPosiPosj(float pi, float pj)
     {
         // Pieces sit on z = 0 in world space.
-        pieza.transform.position = new Vector3(x: pi, y: pj, 0);
+        pieza.transform.position = new Vector3(pi, pj, 0);
     }
 
     public virtual void setEstaColocada(bool colocado)

@@ -9,16 +9,16 @@ public class PiezaTexture
 
     public string img;
 
-    public PiezaTexture(string img, GameObject pP)
+    public PiezaTexture(string img, GameObject prefabPieza)
     {
-        pieza = (GameObject) Object.Instantiate(pP);
+        pieza = (GameObject) Object.Instantiate(prefabPieza);
         this.img = img;
         ((GUITexture) pieza.GetComponent(typeof(GUITexture))).texture = (Texture) Resources.Load(img);
     }
 
     public virtual void setPosiPosj(float pi, float pj)
     {
-        pieza.transform.position = new Vector3(x: pi, y: pj, 10);
+        pieza.transform.position = new Vector3(pi, pj, 10);
     }
 
     public virtual void setEstaColocada(bool colocado)

@@ -174,8 +174,7 @@ public class PuzzleSeleccion : MonoBehaviour
         audioSource.PlayOneShot(GestorPrincipal.sonido);
         // The wait lets the click sound play before the level changes.
         yield return new WaitForSeconds(GestorPrincipal.tiempoYield);
-        var nivel = nameLevel;
-        if (nivel == "seleccionJuego")
+        if (nameLevel == "seleccionJuego")
             Application.LoadLevel("seleccionJuego");
     }
 }

@@ -256,8 +256,7 @@ public class RompecabezasGame : MonoBehaviour
         audioSource.PlayOneShot(GestorPrincipal.sonido);
         yield return new WaitForSeconds(GestorPrincipal.tiempoYield);
         // The wait lets the click sound finish before the scene changes.
-        var nivel = nameLevel;
-        if (nivel == "seleccionRompecabezas")
+        if (nameLevel == "seleccionRompecabezas")
             Application.LoadLevel("seleccionRompecabezas");
     }
 }
