@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Drag-and-drop piece for the texture board; it frees the grid cell that it holds on pick-up and

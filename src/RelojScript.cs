@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Countdown clock, 1200 s, measured from level load; it also draws a bar that shrinks as time runs

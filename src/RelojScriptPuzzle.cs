@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Same countdown as RelojScript, but for 600 s and with the bar drawn at another spot.
